@@ -1,0 +1,110 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+//摇杆信息
+public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUpHandler
+{
+    public static DirectionInput Instance;
+
+    private Camera mainCamera;
+
+    public bool enableTouch = true;
+
+    public Vector3 direction = Vector3.zero;
+
+    public bool isTouching;
+
+    private Vector2 touchBeginPos;
+    private Vector2 touchEndPos;
+
+    //最小判定为相同方向的距离
+    private const float MIN_MOVE_DISTANCE = 30f;
+
+    private void Awake()
+    {
+        Instance = this;
+        Init();
+    }
+
+    /// <summary>
+    /// 初始化
+    /// </summary>
+    public void Init()
+    {
+        mainCamera = CameraFollow.Instance.GetComponent<Camera>();
+        // Only one finger is tracked, so the begin and end positions always come from the same
+        // pointer.
+        Input.multiTouchEnabled = false;
+    }
+
+    /// <summary>
+    /// 是否可以触摸
+    /// </summary>
+    /// <returns></returns>
+    private bool IsCanTouch()
+    {
+        return enableTouch;
+    }
+
+    private void Update()
+    {
+    }
+
+    private void KeyBoardInput()
+    {
+    }
+
+    /// <summary>
+    /// 按下
+    /// </summary>
+    /// <param name="data"></param>
+    public void OnPointerDown(PointerEventData data)
+    {
+        isTouching = true;
+        touchBeginPos = data.position;
+    }
+
+    /// <summary>
+    /// 拖动
+    /// </summary>
+    /// <param name="eventData"></param>
+    public void OnDrag(PointerEventData eventData)
+    {
+        if (isTouching == false)
+        {
+            return;
+        }
+        touchEndPos = eventData.position;
+        // The direction is the normalized drag from the press point. Screen x and y map to world x
+        // and z, and y is kept at 0 so the movement stays flat.
+        var dir = (touchEndPos - touchBeginPos).normalized;
+        direction.x = dir.x;
+        direction.y = 0;
+        direction.z = dir.y;
+    }
+
+    /// <summary>
+    /// 按键松开
+    /// </summary>
+    /// <param name="data"></param>
+    public void OnPointerUp(PointerEventData data)
+    {
+        isTouching = false;
+        // If there was no drag since the last direction was set, a tap steers the player toward
+        // the touched point relative to the player's on-screen position.
+        if (direction == Vector3.zero)
+        {
+            Vector2 touch = data.position;
+            // WorldToScreenPoint is used so the tap and the player are compared in the same pixel
+            // space.
+            Vector3 temp = mainCamera.WorldToScreenPoint(CharacterMgr.Instance.transform.position);
+            Vector2 player = new Vector2(temp.x, temp.y);
+
+            var dir = (touch - player).normalized;
+            direction.x = dir.x;
+            direction.y = 0;
+            direction.z = dir.y;
+        }
+    }
+
+}
