@@ -48,10 +48,22 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
 
     private void Update()
     {
+        KeyBoardInput();
     }
 
+    /// <summary>
+    /// While an arrow key is held, steers by the axes, flat and normalized as OnDrag does.
+    /// </summary>
     private void KeyBoardInput()
     {
+        Vector2 dir = new Vector2(Input.GetAxisRaw("Horizontal"), Input.GetAxisRaw("Vertical")).normalized;
+        if (dir.x == 0 && dir.y == 0)
+        {
+            return;
+        }
+        direction.x = dir.x;
+        direction.y = 0;
+        direction.z = dir.y;
     }
 
     /// <summary>

@@ -114,6 +114,7 @@ public class Helicopter:MonoBehaviour
                     continue;
                 }
                 Attack(dinosaur);
+                attackTimes++;
                 targetDinosaur = dinosaur;
                 isTriggerDinosaur = true;
                 // One shot per check, at the first valid dinosaur found.

@@ -1,0 +1,7 @@
+/// <summary>
+/// How the camera looks at the match.
+/// </summary>
+public enum CameraVisual
+{
+    Normal
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Graphics quality of the device.
+/// </summary>
+public enum DevicesQualityLevel
+{
+    UnKnow,
+    High
+}

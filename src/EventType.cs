@@ -1,0 +1,7 @@
+/// <summary>
+/// Analytics events.
+/// </summary>
+public enum EventType
+{
+    Get_Prop
+}

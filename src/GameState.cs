@@ -1,0 +1,8 @@
+/// <summary>
+/// State of the match.
+/// </summary>
+public enum GameState
+{
+    Playing,
+    Pause
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Language of the game's text.
+/// </summary>
+public enum LanguageType
+{
+    Chinese
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// What a daily mission counts.
+/// </summary>
+public enum MissionType
+{
+    UseProp
+}
