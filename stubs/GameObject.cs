@@ -39,7 +39,6 @@ namespace UnityEngine
         {
             T component = (T)Activator.CreateInstance(typeof(T));
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
             EngineLoop.components.Add(component);
             Wake();
