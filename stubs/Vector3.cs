@@ -101,10 +101,5 @@ namespace UnityEngine
         {
             return !(a == b);
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -15,14 +16,19 @@ public class MissionTests : GameTest
         MissionMgr.Instance.RefreshMission();
     }
 
+    private static MissionItemInfoParam Item(int id)
+    {
+        return SingletonBase<PlayerData>.Instance.GetMissionItemInfo(id);
+    }
+
     [Fact]
     public void UsingAPropCountsAndTheMissionsSurviveARestart()
     {
-        Assert.Equal(3, new System.Collections.Generic.HashSet<int>(missions.curMissionIdList).Count);
+        Assert.Equal(3, new HashSet<int>(missions.curMissionIdList).Count);
         UseProp(player, PropType.Shield);
         foreach (int id in missions.curMissionIdList)
         {
-            Assert.Equal(1, SingletonBase<PlayerData>.Instance.GetMissionItemInfo(id).count);
+            Assert.Equal(1, Item(id).count);
         }
         Assert.Equal(missions.curMissionIdList.Contains(1), MainMenuPanel.Instance.missionRedDot.activeSelf);
         EngineLoop.Quit();
@@ -36,7 +42,7 @@ public class MissionTests : GameTest
     {
         MissionMgr.Instance.CheckMission(MissionType.UseProp, 2);
         MissionMgr.Instance.RefreshMission();
-        Assert.Equal(2, SingletonBase<PlayerData>.Instance.GetMissionItemInfo(missions.curMissionIdList[0]).count);
+        Assert.Equal(2, Item(missions.curMissionIdList[0]).count);
         missions.lastRefreshTS = Util.DateTime2TimeStamp(DateTime.Now.AddDays(-1));
         MissionMgr.Instance.RefreshMission();
         Assert.True(Util.IsSameDay(Util.TimeStamp2DateTime(missions.lastRefreshTS), DateTime.Now));
@@ -51,16 +57,16 @@ public class MissionTests : GameTest
         MissionMgr.Instance.CheckMission(MissionType.UseProp, 5);
         MissionMgr.Instance.RefreshItem(old);
         Assert.Equal(10, missions.curMissionIdList[0] + missions.curMissionIdList[1] + missions.curMissionIdList[2] + old);
-        Assert.Equal(0, SingletonBase<PlayerData>.Instance.GetMissionItemInfo(old).count);
-        Assert.False(SingletonBase<PlayerData>.Instance.GetMissionItemInfo(old).isFinish);
-        Assert.Equal(5, SingletonBase<PlayerData>.Instance.GetMissionItemInfo(missions.curMissionIdList[0]).count);
+        Assert.Equal(0, Item(old).count);
+        Assert.False(Item(old).isFinish);
+        Assert.Equal(5, Item(missions.curMissionIdList[0]).count);
     }
 
     [Fact]
     public void BestValueCountingKeepsTheHighestAndFinishesAtTarget()
     {
         int id = missions.curMissionIdList[0];
-        MissionItemInfoParam item = SingletonBase<PlayerData>.Instance.GetMissionItemInfo(id);
+        MissionItemInfoParam item = Item(id);
         MissionMgr.Instance.CheckMission(MissionType.UseProp, 12, false);
         MissionMgr.Instance.CheckMission(MissionType.UseProp, 3, false);
         Assert.Equal(12, item.count);
@@ -68,7 +74,7 @@ public class MissionTests : GameTest
         Assert.True(MainMenuPanel.Instance.missionRedDot.activeSelf);
         foreach (int shown in missions.curMissionIdList)
         {
-            SingletonBase<PlayerData>.Instance.GetMissionItemInfo(shown).isGetReward = true;
+            Item(shown).isGetReward = true;
         }
         Assert.False(MissionMgr.Instance.CheckMissionFinish());
     }
