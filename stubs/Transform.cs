@@ -78,7 +78,6 @@ namespace UnityEngine
                 newParent.children.Add(this);
             }
             position = worldPosition;
-            gameObject.Wake();
         }
 
         private Vector3 TransformPoint(Vector3 point)
