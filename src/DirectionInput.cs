@@ -14,6 +14,8 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
 
     public bool isTouching;
 
+    private bool isDrag;
+
     private Vector2 touchBeginPos;
     private Vector2 touchEndPos;
 
@@ -73,6 +75,7 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
     public void OnPointerDown(PointerEventData data)
     {
         isTouching = true;
+        isDrag = false;
         touchBeginPos = data.position;
     }
 
@@ -86,6 +89,7 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
         {
             return;
         }
+        isDrag = true;
         touchEndPos = eventData.position;
         // The direction is the normalized drag from the press point. Screen x and y map to world x
         // and z, and y is kept at 0 so the movement stays flat.
@@ -102,9 +106,9 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
     public void OnPointerUp(PointerEventData data)
     {
         isTouching = false;
-        // If there was no drag since the last direction was set, a tap steers the player toward
-        // the touched point relative to the player's on-screen position.
-        if (direction == Vector3.zero)
+        // If there was no drag since the press, a tap steers the player toward the touched point
+        // relative to the player's on-screen position.
+        if (!isDrag)
         {
             Vector2 touch = data.position;
             // WorldToScreenPoint is used so the tap and the player are compared in the same pixel

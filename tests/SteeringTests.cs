@@ -31,7 +31,7 @@ public class SteeringTests : GameTest
     }
 
     [Fact]
-    public void TapRightOfThePlayerSteersRight()
+    public void EachTapSteersTowardTheTappedPoint()
     {
         Vector3 onScreen = CameraFollow.Instance.GetComponent<Camera>().WorldToScreenPoint(player.transform.position);
         DirectionInput.Instance.OnPointerDown(Finger(onScreen.x + 300, onScreen.y));
@@ -39,6 +39,12 @@ public class SteeringTests : GameTest
         Run(1);
         Assert.Equal(5, player.transform.position.x, 1);
         Assert.Equal(0, player.transform.position.z, 1);
+        onScreen = CameraFollow.Instance.GetComponent<Camera>().WorldToScreenPoint(player.transform.position);
+        DirectionInput.Instance.OnPointerDown(Finger(onScreen.x, onScreen.y + 300));
+        DirectionInput.Instance.OnPointerUp(Finger(onScreen.x, onScreen.y + 300));
+        Run(1);
+        Assert.Equal(5, player.transform.position.x, 1);
+        Assert.Equal(5, player.transform.position.z, 1);
     }
 
     [Fact]
