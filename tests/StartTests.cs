@@ -9,6 +9,8 @@ public class StartTests
     public void ExamplePrintsTheScreenAfterWait()
     {
         EngineLoop.Clear();
+        Input.SetAxisRaw("Horizontal", 0);
+        Input.SetAxisRaw("Vertical", 0);
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "GameTests");
         StringWriter output = new StringWriter();
         TextWriter console = Console.Out;
