@@ -27,7 +27,7 @@ public class Bomb:PropBase
         GamePSPool.Instance.PlayPS(ps);
         // Sphere of radius 10 swept 10 further along forward. Only the first 20 hits fit the
         // buffer, and any others are dropped.
-        int count = Physics.SphereCastNonAlloc(transform.position, radius, transform.transform.forward, attackCheckRaycastHitArr, radius, (1 << 12) + (1 << 0));
+        int count = Physics.SphereCastNonAlloc(transform.position, radius, transform.forward, attackCheckRaycastHitArr, radius, (1 << 12) + (1 << 0));
         if (count > 0)
         {
             for (int i = 0; i < count; i++)

@@ -63,7 +63,7 @@ public class Missile : PropBase
         GamePSPool.Instance.PlayPS(ps);
         // A cast distance of 0.1 makes this close to a plain overlap of radius 17. At most 20 hits
         // are handled.
-        int count = Physics.SphereCastNonAlloc(transform.position, radius, transform.transform.forward, attackCheckRaycastHitArr, 0.1f, (1 << 12) + (1 << 1));
+        int count = Physics.SphereCastNonAlloc(transform.position, radius, transform.forward, attackCheckRaycastHitArr, 0.1f, (1 << 12) + (1 << 1));
         if (count > 0)
         {
             for (int i = 0; i < count; i++)
