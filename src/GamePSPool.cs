@@ -34,8 +34,7 @@ public class GamePSPool : MonoBehaviour
         if(string.IsNullOrEmpty(psParam.psName))
             return null;
         
-        Transform psTrans = null;
-        psTrans = gamePSPool.Spawn(psParam.psName);
+        Transform psTrans = gamePSPool.Spawn(psParam.psName);
 
         if (psTrans == null)
         {
@@ -71,7 +70,6 @@ public class GamePSPool : MonoBehaviour
         psParam.ps = null;
         psParam.psParent = null;
         psParam.psTrans = null;
-        psParam = null;
     }
 
     /// <summary>
