@@ -217,8 +217,6 @@ public class DinosaurProp : MonoBehaviour
         // this dinosaur.
         shieldTransform.SetParent(psPool.transform);
         psPool.Despawn(shieldTransform);
-
-        shieldTimer = 0;
     }
     #endregion
 
@@ -267,8 +265,6 @@ public class DinosaurProp : MonoBehaviour
 
         speedupTransform.SetParent(psPool.transform);
         psPool.Despawn(speedupTransform);
-
-        speedupTimer = 0;
     }
     #endregion
 
@@ -351,8 +347,6 @@ public class DinosaurProp : MonoBehaviour
 
         electricShockTransform.SetParent(psPool.transform);
         psPool.Despawn(electricShockTransform);
-
-        electricShockTimer = 0;
     }
     #endregion
 
