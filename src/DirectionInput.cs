@@ -113,8 +113,8 @@ public class DirectionInput : MonoBehaviour, IPointerDownHandler, IDragHandler, 
             Vector2 touch = data.position;
             // WorldToScreenPoint is used so the tap and the player are compared in the same pixel
             // space.
-            Vector3 temp = mainCamera.WorldToScreenPoint(CharacterMgr.Instance.transform.position);
-            Vector2 player = new Vector2(temp.x, temp.y);
+            Vector3 playerScreenPos = mainCamera.WorldToScreenPoint(CharacterMgr.Instance.transform.position);
+            Vector2 player = new Vector2(playerScreenPos.x, playerScreenPos.y);
 
             var dir = (touch - player).normalized;
             direction.x = dir.x;
